@@ -1,11 +1,9 @@
 using System;
 using UnityEngine;
 using System.Xml.Schema;
-using PromiseFramework.Interface;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Text;
-using PromiseFramework.Client.RestKit;
 
 /// <summary>
 /// Store screen. Start finds and fits the textures, then brings the title, the background and the

@@ -1,10 +1,6 @@
 using UnityEngine;
 
 using System;
-using PromiseFramework.Timing;
-using PromiseFramework.Client;
-using PromiseFramework.Client.RestKit;
-using PromiseFramework.Interface;
 
 /// <summary>
 /// Results screen shown after a run. It adds the run's earnings to the saved total once.

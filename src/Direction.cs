@@ -1,0 +1,6 @@
+/// <summary>
+/// Which way an ObjectCustom acts.
+/// </summary>
+public enum Direction
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Which transform value an ObjectCustom acts on.
+/// </summary>
+public enum TransformProperty
+{
+}
