@@ -36,5 +36,7 @@ public static class Program
 				Console.WriteLine("bad command: " + line);
 			}
 		}
+		// As Unity does when the game quits, the preferences are written out.
+		PlayerPrefs.Save();
 	}
 }

@@ -296,13 +296,20 @@ public class HighwayMenu : MonoBehaviour
 "YOUR_BASE64_ENCODED_PUBLIC_KEY";
         onTimeclick = false;
         string[] skus = { "com.norvatec.prisonerpolicechasedown.noads", "com.norvatec.prisonerpolicechasedown.40kcash", "com.norvatec.prisonerpolicechasedown.80kcash", "com.norvatec.prisonerpolicechasedown.300kcash", "com.norvatec.prisonerpolicechasedown.650kcash" };
-
+        GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+        GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 
         StartCoroutine("getMoreGamesPhpData");
 
         PromiseAdsManager.Instance.ShowAd(GameState.MENU);
         print("add come");
 
+    }
+
+    void OnDestroy()
+    {
+        GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+        GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
     }
 
     void purchaseSucceededEvent(GooglePurchase purchase)
@@ -617,6 +624,21 @@ public class HighwayMenu : MonoBehaviour
                         PlayerPrefs.SetString(gameEnum.car8, "true");
                     }
                 }
+            }
+
+            if (freecoins_gui.GetScreenRect().Contains(Input.mousePosition) && !Inminiscreen)
+            {
+                moregamesgui.gameObject.SetActive(false);
+                Infreecoinss = true;
+                iTween.FadeTo(transperent_gui.gameObject, iTween.Hash("alpha", 0.65f, "time", 0.5f, "delay", 0.1f));
+                iTween.FadeTo(like_free.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.5f));
+                iTween.FadeTo(share_free.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.8f));
+                iTween.FadeTo(download_free.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 1f));
+                iTween.FadeTo(home_gui.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 1.5f));
+                StartCoroutine("sendtominscreen");
+                check_ok_like.enabled = PlayerPrefs.GetString(gameEnum.likedFree) == "true";
+                check_ok_share.enabled = PlayerPrefs.GetString(gameEnum.SharedFree) == "true";
+                check_ok_download.enabled = PlayerPrefs.GetString(gameEnum.DownloadedFree) == "true";
             }
 
             if (buycoins_gui.GetScreenRect().Contains(Input.mousePosition) && !Inminiscreen)

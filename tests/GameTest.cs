@@ -1,21 +1,41 @@
-// Test base: each test starts with empty saved preferences, all scenes registered, and script
-// errors thrown instead of printed.
+// Test base: each test starts with empty saved preferences, all scenes registered, ads not removed,
+// and script errors thrown instead of printed.
+using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
+	protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs");
+	readonly TextWriter console = Console.Out;
+
 	protected GameTest()
 	{
 		Host.Rethrow = true;
-		PlayerPrefs.UseFile(Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid() + ".prefs"));
+		PlayerPrefs.UseFile(prefsFile);
 		Scenes.RegisterAll();
+		typeof(PromiseAdsManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		HighwayMenu.PoliceCarNumber = 0;
 		HighwayMenu.CarsBuyed = new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
 		HighwayMenu.callstore = false;
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		File.Delete(prefsFile);
+	}
+
+	/// <summary>From now on, what the game prints is kept here.</summary>
+	protected StringWriter CaptureOutput()
+	{
+		var w = new StringWriter();
+		Console.SetOut(w);
+		return w;
 	}
 
 	protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
