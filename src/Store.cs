@@ -67,6 +67,7 @@ public class Store : MonoBehaviour
 		buymegaPack=GUIItils.FindAndFit("pack6_buy");
 		buyultraPack=GUIItils.FindAndFit("pack7_buy");
 		buyhugePack=GUIItils.FindAndFit("pack8_buy");
+		checkLocks();
 
 		iTween.MoveTo(storeTitle.gameObject, iTween.Hash ("y", 0.88f, "time",1));
 		iTween.MoveTo(storeTitle1.gameObject, iTween.Hash ("y", 0.0f, "time",1));
@@ -153,9 +154,10 @@ public class Store : MonoBehaviour
 	public void loadonclick(Vector2 position){
 		
 		if(BackBtn.GetScreenRect().Contains(position)){
-			// Set before the load so the Menu scene can tell it was entered from here. A static
-			// field keeps its value across scene loads.
+			// Set before the load so the Menu scene can tell it was entered from here: HighwayMenu
+			// reads callstore. A static field keeps its value across scene loads.
 			fromStore=true;
+			HighwayMenu.callstore=true;
 			Application.LoadLevel("Menu");
 		}
 		// These are separate ifs, not else-ifs, so the checks still run after Back is hit.
