@@ -38,6 +38,7 @@ public class PathChanger : MonoBehaviour
 		R = 0;
 		RC = 0;
 		LastCurveNum = 0;
+		newCurveName = 0;
 	}
 	
 	void Update ()
