@@ -109,14 +109,6 @@ public class mainmenu : MonoBehaviour
 	{
 		mee = this;
 
-		costbox_gui.gameObject.SetActive(false);
-		carCost_txt.gameObject.SetActive(false);
-		Achiev_gui.gameObject.SetActive(false);
-		nextarrow.gameObject.SetActive(false);
-		
-		Achiev_gui.gameObject.SetActive(false);
-		leader_gui.gameObject.SetActive(false);
-		play_gui.gameObject.SetActive(true);
 		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;	
 		carControlls.TheifDied=false;
 		runnRotation=false;
@@ -207,6 +199,14 @@ public class mainmenu : MonoBehaviour
 		check_ok_p3 = GUIItils.FindAndFit("check_ok_p3");
 		check_ok_p4 = GUIItils.FindAndFit("check_ok_p4");
 		check_ok_p5 = GUIItils.FindAndFit("check_ok_p5");
+		costbox_gui.gameObject.SetActive(false);
+		carCost_txt.gameObject.SetActive(false);
+		Achiev_gui.gameObject.SetActive(false);
+		nextarrow.gameObject.SetActive(false);
+		
+		Achiev_gui.gameObject.SetActive(false);
+		leader_gui.gameObject.SetActive(false);
+		play_gui.gameObject.SetActive(true);
 
 
 
@@ -236,6 +236,7 @@ public class mainmenu : MonoBehaviour
 		iTween.FadeTo(ultrapack.gameObject,iTween.Hash("alpha",0,"time",0));
 		iTween.FadeTo(hugepack.gameObject,iTween.Hash("alpha",0,"time",0));
 		iTween.FadeTo(noads.gameObject,iTween.Hash("alpha",0,"time",0));
+		checkLocks();
 		upgardePageButtonsReset();
 		settingPageButtonsReset();
 		// callstore skips the title wait and brings the menu straight up with the siren. Otherwise
@@ -360,12 +361,6 @@ public class mainmenu : MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 
-			// Any tap while taptocont is inactive replays the intro fades and moves of the upgrade
-			// page.
-			if(!menud.mee.taptocont.activeSelf)
-			{
-				AtfirstShowupgardePageButtons();
-			}
 			if(settings_btn.GetScreenRect().Contains(Input.mousePosition)&&clickNow==true&&Inminiscreen==false){
 				
 
@@ -770,10 +765,7 @@ public class mainmenu : MonoBehaviour
 		HighWayTotalCoins+=1000;
 		check_ok_like.enabled = true;
 		PlayerPrefs.SetString(gameEnum.likedFree,"true");
-		// This saves HighwayMenu.HighWayTotalCoins, not the field just increased above. The line
-		// after then reloads this field from PlayerPrefs, so the label always shows what was
-		// saved.
-		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighwayMenu.HighWayTotalCoins.ToString()));
+		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
 		PlayerPrefs.Save();
 		HighWayTotalCoins=PlayerPrefs.GetInt(gameEnum.TotalCoins);
 		AvailableMoney_txt.text="$"+HighWayTotalCoins;
@@ -785,9 +777,7 @@ public class mainmenu : MonoBehaviour
 		HighWayTotalCoins+=1000;
 		check_ok_share.enabled = true;
 		PlayerPrefs.SetString(gameEnum.SharedFree,"true");
-		// Same save-then-reload pattern as the like reward. The displayed total is whatever
-		// HighwayMenu.HighWayTotalCoins held when saved.
-		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighwayMenu.HighWayTotalCoins.ToString()));
+		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
 		PlayerPrefs.Save();
 		HighWayTotalCoins=PlayerPrefs.GetInt(gameEnum.TotalCoins);
 		AvailableMoney_txt.text="$"+HighWayTotalCoins;
@@ -798,9 +788,7 @@ public class mainmenu : MonoBehaviour
 		HighWayTotalCoins+=2500;
 		check_ok_download.enabled = true;
 		PlayerPrefs.SetString(gameEnum.DownloadedFree,"true");
-		// Same save-then-reload pattern. The field is overwritten from PlayerPrefs right after the
-		// save.
-		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighwayMenu.HighWayTotalCoins.ToString()));
+		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
 		PlayerPrefs.Save();
 		HighWayTotalCoins=PlayerPrefs.GetInt(gameEnum.TotalCoins);
 		AvailableMoney_txt.text="$"+HighWayTotalCoins;
@@ -822,8 +810,7 @@ public class mainmenu : MonoBehaviour
 		HighWayTotalCoins+=1000;
 		check_ok_share.enabled = true;
 		PlayerPrefs.SetString(gameEnum.SharedFree,"true");
-		// Same save-then-reload pattern as givemoneyShare, run 2 s after the coroutine starts.
-		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighwayMenu.HighWayTotalCoins.ToString()));
+		PlayerPrefs.SetInt(gameEnum.TotalCoins,int.Parse(HighWayTotalCoins.ToString()));
 		PlayerPrefs.Save();
 		HighWayTotalCoins=PlayerPrefs.GetInt(gameEnum.TotalCoins);
 		AvailableMoney_txt.text="$"+HighWayTotalCoins;

@@ -285,7 +285,7 @@ public class menud : MonoBehaviour {
 		
 		PoliceCars[PoliceCarNumber].SetActive(true);
 		
-		
+		mainmenu.mee.AtfirstShowupgardePageButtons();
 		
 		
 	}

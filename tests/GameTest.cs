@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
 		HighwayMenu.PoliceCarNumber = 0;
 		HighwayMenu.CarsBuyed = new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
 		HighwayMenu.callstore = false;
+		Loading.loadNow = false;
 	}
 
 	public void Dispose()

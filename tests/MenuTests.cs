@@ -111,6 +111,8 @@ public class MenuTests : GameTest
 		Host.Wait(0.15f);
 		Assert.Equal("loading", Host.Scene, ignoreCase: true);
 		Assert.Equal("MainGame", Loading.levelName);
+		Host.Wait(0.2f);
+		Assert.Equal("MainGame", Host.Scene);
 	}
 
 	[Fact]
