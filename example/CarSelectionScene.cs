@@ -47,13 +47,7 @@ public static partial class Scenes
 		intro.play = Box("play", new Vector3(4.5f, -4.3f, 0), new Vector3(2.5f, 1, 0.1f));
 
 		// mainmenu's garage: top bar, coin buttons, arrows at the sides, price, buy and play at the bottom.
-		Gui("settings_btn", 0.06f, 0.86f, 150, 90);
-		Gui("upgrade_btn", 0.37f, 0.86f, 150, 90);
-		Gui("availablemoney_gui", 0.7f, 0.86f, 330, 90);
-		Gui("freecoins_gui", 0.55f, 0.72f, 200, 80);
-		Gui("buycoins_gui", 0.75f, 0.72f, 200, 80);
-		Gui("prevarrow", 0.07f, 0.4f, 100, 100);
-		Gui("nextarrow", 0.88f, 0.4f, 100, 100);
+		GarageBar();
 		Gui("Achiev_gui", 0.02f, 0.05f, 90, 90);
 		Gui("leader_gui", 0.1f, 0.05f, 90, 90);
 		Gui("costbox_gui", 0.39f, 0.06f, 280, 80);

@@ -11,6 +11,18 @@ public static partial class Scenes
 		"com.norvatec.prisonerpolicechasedown.300kcash",
 		"com.norvatec.prisonerpolicechasedown.650kcash" };
 
+	/// <summary>The garage's top bar, coin buttons and side arrows, the same in both garages.</summary>
+	static void GarageBar()
+	{
+		Gui("settings_btn", 0.06f, 0.86f, 150, 90);
+		Gui("upgrade_btn", 0.37f, 0.86f, 150, 90);
+		Gui("availablemoney_gui", 0.7f, 0.86f, 330, 90);
+		Gui("freecoins_gui", 0.55f, 0.72f, 200, 80);
+		Gui("buycoins_gui", 0.75f, 0.72f, 200, 80);
+		Gui("prevarrow", 0.07f, 0.4f, 100, 100);
+		Gui("nextarrow", 0.88f, 0.4f, 100, 100);
+	}
+
 	static void Menu()
 	{
 		GameObject cam = MainCamera();
@@ -50,13 +62,7 @@ public static partial class Scenes
 		menu.adfreeBtn = new GameObject("adfreeBtn");
 
 		// Garage: top bar, arrows at the sides, price, buy and play at the bottom.
-		Gui("settings_btn", 0.06f, 0.86f, 150, 90);
-		Gui("upgrade_btn", 0.37f, 0.86f, 150, 90);
-		Gui("availablemoney_gui", 0.7f, 0.86f, 330, 90);
-		Gui("freecoins_gui", 0.55f, 0.72f, 200, 80);
-		Gui("buycoins_gui", 0.75f, 0.72f, 200, 80);
-		Gui("prevarrow", 0.07f, 0.4f, 100, 100);
-		Gui("nextarrow", 0.88f, 0.4f, 100, 100);
+		GarageBar();
 		Gui("costbox_gui", 0.39f, 0.06f, 280, 80);
 		Gui("costboxlock", 0.415f, 0.11f, 40, 40);
 		Gui("buyCar_gui", 0.7f, 0.06f, 200, 90);

@@ -6,11 +6,10 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class AdTests : GameTest, IDisposable
+public class AdTests : GameTest
 {
 	static readonly FieldInfo[] IdFields = typeof(AdIDs).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral).ToArray();
 	readonly object[] savedIds = IdFields.Select(f => f.GetValue(null)).ToArray();
-	readonly TextWriter console = Console.Out;
 	readonly StringWriter output = new StringWriter();
 
 	public AdTests()
@@ -23,9 +22,9 @@ public class AdTests : GameTest, IDisposable
 		Console.SetOut(output);
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		Console.SetOut(console);
+		base.Dispose();
 		for (int i = 0; i < IdFields.Length; i++) IdFields[i].SetValue(null, savedIds[i]);
 		IntegerReadXML.MoreGamesPackageName = string.Empty;
 		SetAdFlags(false, false, false);

@@ -25,7 +25,7 @@ public abstract class GameTest : IDisposable
 		Loading.loadNow = false;
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		Console.SetOut(console);
 		File.Delete(prefsFile);
