@@ -10,7 +10,7 @@ public class AdTests : GameTest
 {
 	static readonly FieldInfo[] IdFields = typeof(AdIDs).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral).ToArray();
 	readonly object[] savedIds = IdFields.Select(f => f.GetValue(null)).ToArray();
-	readonly StringWriter output = new StringWriter();
+	readonly StringWriter output;
 
 	public AdTests()
 	{
@@ -19,7 +19,7 @@ public class AdTests : GameTest
 		AdIDs.GamePackageName = "com.pds.oceanrescue";
 		IntegerReadXML.MoreGamesPackageName = string.Empty;
 		SetAdFlags(false, false, false);
-		Console.SetOut(output);
+		output = CaptureOutput();
 	}
 
 	public override void Dispose()

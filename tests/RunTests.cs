@@ -1,7 +1,6 @@
 // Tests of the run scene (MainGame): the endless road, the waypoint mover and the results screen.
 // The driving game is not written: the tests move the car and set the run's figures as it would.
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,15 +30,6 @@ public class RunTests : GameTest
 	static void DriveUntil(Func<int, bool> onPath)
 	{
 		for (int i = 0; i < 200 && !onPath(DriveOn()); i++) { }
-	}
-
-	static string Capture(Action act)
-	{
-		TextWriter was = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); } finally { Console.SetOut(was); }
-		return w.ToString();
 	}
 
 	[Fact]
@@ -169,12 +159,14 @@ public class RunTests : GameTest
 	{
 		EndRun();
 		Host.Wait(1);
-		string shared = Capture(() => TapOn("moregames_gui"));
-		Assert.Contains("Android: com.bribevia.moregames.webViewClass.nativeshare(", shared);
+		var output = CaptureOutput();
+		TapOn("moregames_gui");
+		Assert.Contains("Android: com.bribevia.moregames.webViewClass.nativeshare(", output.ToString());
 		Assert.Equal("MainGame", Host.Scene);
 
-		string said = Capture(() => { TapOn("chaseagain_gui"); Host.Wait(0.5f); });
-		Assert.Contains("Ad: GAME_PLAY", said);
+		TapOn("chaseagain_gui");
+		Host.Wait(0.5f);
+		Assert.Contains("Ad: GAME_PLAY", output.ToString());
 		Assert.Equal("loading", Host.Scene);
 		Assert.Equal("MainGame", Loading.levelName);
 	}
