@@ -179,9 +179,9 @@ public class TryagainGui_page : MonoBehaviour
 	/// <summary>
 	/// Receives the current value of the ValueTo count-up.
 	/// </summary>
-	void tweenOnUpdateCallBack(int aa)
+	void tweenOnUpdateCallBack(float aa)
 	{
-		LevelScore.text = "TOTAL MONEY $"+aa;
+		LevelScore.text = "TOTAL MONEY $"+(int)aa;
 	}
 	bool runonce =true;
 }

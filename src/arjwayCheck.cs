@@ -62,7 +62,7 @@ public class arjwayCheck : MonoBehaviour{
 			// units.
 			_transform.position = Vector3.MoveTowards(_transform.position,waypoints[targetwaypoint].position,Time.deltaTime*(speed));
 		}
-		if (targettolook.gameObject) {
+		if (targettolook) {
 			transform.LookAt(targettolook.gameObject.transform);
 		}
 	}

@@ -180,7 +180,7 @@ public class menud : MonoBehaviour {
 					callmenupage();
 				}
 				
-				if (hit.transform.name == "nextbtn") {
+				if (hit.transform.name == "nextbtn" && PoliceCarNumber < 6) {
 					
 					runnRotation=true;
 					
@@ -275,9 +275,9 @@ public class menud : MonoBehaviour {
 		
 		settingbtn.SetActive(true);
 		
-		play.SetActive(true);
+		play.SetActive(CarsBuyed[PoliceCarNumber]!=0);
 		
-		buy.SetActive(true);
+		buy.SetActive(CarsBuyed[PoliceCarNumber]==0);
 
 		nextbtn.SetActive(true);
 		

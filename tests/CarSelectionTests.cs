@@ -46,14 +46,18 @@ public class CarSelectionTests : GameTest
 
 		Host.Tap(640, 100);
 		Assert.False(Shown("taptocont") || Shown("tapbg") || Shown("menubg") || Shown("title"));
-		foreach (string n in new[] { "upgradebtn", "settingbtn", "play", "buy", "nextbtn", "prevbtn", "PoliceCar0" })
+		foreach (string n in new[] { "upgradebtn", "settingbtn", "play", "nextbtn", "prevbtn", "PoliceCar0" })
 			Assert.True(Shown(n), n);
+		Assert.False(Shown("buy"));
 
 		Host.Tap(1160, 500);
 		Assert.True(Shown("PoliceCar1") && Shown("costbox") && Shown("buy") && !Shown("play"));
 		Assert.Equal("$50000", Find<GUIText>("carCost_txt").text);
 		Host.Tap(1160, 500);
 		Assert.True(Shown("PoliceCar2") && Shown("play") && !Shown("buy") && !Shown("costbox"));
+		for (int i = 0; i < 5; i++) Host.Tap(1160, 500);
+		Assert.Equal(6, menud.PoliceCarNumber);
+		Assert.Equal("$350000", Find<GUIText>("carCost_txt").text);
 	}
 
 	[Fact]

@@ -147,6 +147,9 @@ public class RunTests : GameTest
 		Assert.Equal("$180", Find<GUIText>("TimeBonusText").text);
 		Assert.Equal("TOTAL MONEY $1580", Find<GUIText>("LevelScore").text);
 		Assert.Equal(1580, PlayerPrefs.GetInt(gameEnum.TotalCoins));
+		// The tween library hands the count-up's steps on as floats.
+		TryagainGui_page.mee.gameObject.SendMessage("tweenOnUpdateCallBack", 790.5f);
+		Assert.Equal("TOTAL MONEY $790", Find<GUIText>("LevelScore").text);
 
 		TapOn("home_gui");
 		Assert.Equal("loading", Host.Scene);
