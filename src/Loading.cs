@@ -11,8 +11,8 @@ public class Loading : MonoBehaviour {
 	void Start ()
 	{
 		StartCoroutine("loadLevel");
-		loadTexture = GUIItils.FindAndFit("loadingBg");
-		StarTexture = GUIItils.FindAndFit("Star");
+		loadTexture = GUIUtils.FindAndFit("loadingBg");
+		StarTexture = GUIUtils.FindAndFit("Star");
 		colorigTxt.fontSize=Screen.width/27;
 	}
 

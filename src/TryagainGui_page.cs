@@ -25,15 +25,15 @@ public class TryagainGui_page : MonoBehaviour
 		runonce = true;
 		// Set in Start and again on every click, so other scenes can tell a run ended here.
 		fromfail=true;
-		this.moregame_btn = GUIItils.FindAndFit("moregames_gui");
+		this.moregame_btn = GUIUtils.FindAndFit("moregames_gui");
 		showupgradefromtry= false ;
 		this.Playareacontrols = GameObject.Find("NewPlayareabtns");
 		this.Invoke("delaySubmitScore", 0.5f);
-		this.Criminlescaped_guii = GUIItils.FindAndFit("Criminlescaped_guii");
-		this.chaseagain_gui = GUIItils.FindAndFit("chaseagain_gui");
-		this.Scorebox2_gui = GUIItils.FindAndFit("Scorebox2_gui");
+		this.Criminlescaped_guii = GUIUtils.FindAndFit("Criminlescaped_guii");
+		this.chaseagain_gui = GUIUtils.FindAndFit("chaseagain_gui");
+		this.Scorebox2_gui = GUIUtils.FindAndFit("Scorebox2_gui");
 	
-		this.home_gui = GUIItils.FindAndFit("home_gui");
+		this.home_gui = GUIUtils.FindAndFit("home_gui");
 		
 		// Integer division: a 1280 px wide screen gives a 51 px font.
 		LevelScore.fontSize = Screen.width/25;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public static class GUIItils
+public static class GUIUtils
 {
 	// The design screen that the textures' pixel insets are made for, as HighwayMenu's
 	// buildTexPageWidth and buildTexPageHeight.
