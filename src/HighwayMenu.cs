@@ -134,7 +134,7 @@ public class HighwayMenu : MonoBehaviour
 		GuiTextureSizer (PromiseLogo, 610, 234);
 		GuiTextureSizer (Ppcd_Title, 1017, 351);
 		
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         carControlls.TheifDied = false;
         mee = this;
         runnRotation = false;
@@ -525,7 +525,7 @@ public class HighwayMenu : MonoBehaviour
 
                 ShowSettingsPage();
             }
-            if (moregamesgui.GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition) && moregamesgui.guiTexture.enabled && !Inminiscreen)
+            if (moregamesgui.GetScreenRect().Contains(Input.mousePosition) && moregamesgui.enabled && !Inminiscreen)
             {
                 PromiseAdsManager.Instance.ShowMoreGamesNew();
             }
@@ -545,7 +545,7 @@ public class HighwayMenu : MonoBehaviour
                 singleShotSound.GetComponent<AudioSource>().PlayOneShot(sirenSingle);
                 singleShotSound.GetComponent<AudioSource>().volume = 0.4f;
 
-                base.GetComponent<Camera>().enabled = true;
+                GetComponent<Camera>().enabled = true;
                 SecondCamera.gameObject.SetActive(false);
                 settingPageButtonsReset();
 
@@ -643,7 +643,7 @@ public class HighwayMenu : MonoBehaviour
 
             if (buycoins_gui.GetScreenRect().Contains(Input.mousePosition) && !Inminiscreen)
             {
-                if (buycoins_gui.guiTexture.color.a == 1)
+                if (buycoins_gui.color.a == 1)
                 {
                     Debug.Log("store " + pageIs);
 
@@ -691,7 +691,7 @@ public class HighwayMenu : MonoBehaviour
 
             if (home_gui.GetScreenRect().Contains(Input.mousePosition) && Inminiscreen)
             {
-                if (home_gui.guiTexture.color.a == 1)
+                if (home_gui.color.a == 1)
                 {
                     Debug.Log("aa");
                     pageIs = "UpgradePage";

@@ -64,7 +64,7 @@ public class PathChanger : MonoBehaviour
 
 			AllPaths.mee.StartPathh.SetActive(false);
 			// The integer Random.Range excludes its maximum, so this picks 0 to 7 inclusive.
-			R = (int)Random.Range (minPath,maxPath+1);//to select  a random path
+			R = Random.Range (minPath,maxPath+1);//to select  a random path
 			print("actual path "+newCurve.name);
 			// The digits after the first four characters give the number, so "Turn5" gives 5. A
 			// non-numeric suffix throws.

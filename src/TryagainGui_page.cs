@@ -25,19 +25,19 @@ public class TryagainGui_page : MonoBehaviour
 		runonce = true;
 		// Set in Start and again on every click, so other scenes can tell a run ended here.
 		fromfail=true;
-		this.moregame_btn = GUIUtils.FindAndFit("moregames_gui");
+		moregame_btn = GUIUtils.FindAndFit("moregames_gui");
 		showupgradefromtry= false ;
-		this.Playareacontrols = GameObject.Find("NewPlayareabtns");
-		this.Invoke("delaySubmitScore", 0.5f);
-		this.Criminlescaped_guii = GUIUtils.FindAndFit("Criminlescaped_guii");
-		this.chaseagain_gui = GUIUtils.FindAndFit("chaseagain_gui");
-		this.Scorebox2_gui = GUIUtils.FindAndFit("Scorebox2_gui");
+		Playareacontrols = GameObject.Find("NewPlayareabtns");
+		Invoke("delaySubmitScore", 0.5f);
+		Criminlescaped_guii = GUIUtils.FindAndFit("Criminlescaped_guii");
+		chaseagain_gui = GUIUtils.FindAndFit("chaseagain_gui");
+		Scorebox2_gui = GUIUtils.FindAndFit("Scorebox2_gui");
 	
-		this.home_gui = GUIUtils.FindAndFit("home_gui");
+		home_gui = GUIUtils.FindAndFit("home_gui");
 		
 		// Integer division: a 1280 px wide screen gives a 51 px font.
 		LevelScore.fontSize = Screen.width/25;
-		LevelScore.pixelOffset=new UnityEngine.Vector2((Screen.width/2.1f),(Screen.height/1.7f));
+		LevelScore.pixelOffset=new Vector2((Screen.width/2.1f),(Screen.height/1.7f));
 		
 		
 		GSConfig.checkAchievments();
@@ -54,30 +54,16 @@ public class TryagainGui_page : MonoBehaviour
 	private void loadonclick(Vector2 position)
 	{
 		fromfail=true;
-		if (this.chaseagain_gui.GetScreenRect().Contains(position))
+		if (chaseagain_gui.GetScreenRect().Contains(position))
 		{
-			iTween.FadeTo(this.chaseagain_gui.gameObject, iTween.Hash(new object[]
-					{
-						"alpha",
-						0.1,
-						"time",
-						0.05f
-					}));
-			iTween.FadeTo(this.chaseagain_gui.gameObject, iTween.Hash(new object[]
-					{
-						"alpha",
-						1,
-						"time",
-						0.1f,
-						"delay",
-						0.2f
-					}));
+			iTween.FadeTo(chaseagain_gui.gameObject, iTween.Hash("alpha", 0.1, "time", 0.05f));
+			iTween.FadeTo(chaseagain_gui.gameObject, iTween.Hash("alpha", 1, "time", 0.1f, "delay", 0.2f));
 			// Delayed 0.5 s so the 0.05 s dim and the restore, which ends at 0.3 s, can play
 			// before the scene changes.
-			this.Invoke("tryagain", 0.5f);
+			Invoke("tryagain", 0.5f);
 		}
 		
-		if (this.home_gui.GetScreenRect().Contains(position))
+		if (home_gui.GetScreenRect().Contains(position))
 		{
 			
 			Loading.loadNow=false;
@@ -89,24 +75,10 @@ public class TryagainGui_page : MonoBehaviour
 			// Cleared so the next run starts its count at 0.
 			HighwayMenu.KilledTheifs=0;
 		}
-		if (this.moregame_btn.GetScreenRect().Contains(position))
+		if (moregame_btn.GetScreenRect().Contains(position))
 		{
-			iTween.FadeTo(this.moregame_btn.gameObject, iTween.Hash(new object[]
-					{
-						"alpha",
-						0.1,
-						"time",
-						0.05f
-					}));
-			iTween.FadeTo(this.moregame_btn.gameObject, iTween.Hash(new object[]
-					{
-						"alpha",
-						1,
-						"time",
-						0.1f,
-						"delay",
-						0.2f
-					}));
+			iTween.FadeTo(moregame_btn.gameObject, iTween.Hash("alpha", 0.1, "time", 0.05f));
+			iTween.FadeTo(moregame_btn.gameObject, iTween.Hash("alpha", 1, "time", 0.1f, "delay", 0.2f));
 			IntegerMoreGames.Share();
 			print("********** moregames");
 		}
@@ -137,27 +109,24 @@ public class TryagainGui_page : MonoBehaviour
 				Playareacontrols.SetActive(false);
 				
 				ScoreeText.fontSize = Screen.width/30;
-				ScoreeText.pixelOffset=new UnityEngine.Vector2((Screen.width/1.8f),(Screen.height/2.2f));
+				ScoreeText.pixelOffset=new Vector2((Screen.width/1.8f),(Screen.height/2.2f));
 				ScoreeText.text = ""+(HighwayMenu.KilledTheifs);
 				
 				TotalDistanceText.fontSize = Screen.width/30;
-				TotalDistanceText.pixelOffset=new UnityEngine.Vector2(Screen.width/1.8f,(Screen.height/2.65f));							
+				TotalDistanceText.pixelOffset=new Vector2(Screen.width/1.8f,(Screen.height/2.65f));							
 				TotalDistanceText.text = ""+(carControlls.mee.LevelDistance)+" kms";
 				
 				OvertakesText.fontSize = Screen.width/30;
-				OvertakesText.pixelOffset=new UnityEngine.Vector2((Screen.width/1.78f),(Screen.height/3.2f));
+				OvertakesText.pixelOffset=new Vector2((Screen.width/1.78f),(Screen.height/3.2f));
 				OvertakesText.text = ""+(carControlls.mee.CloseOverTakes);
 				
 				
 				TimeBonusText.fontSize = Screen.width/30;
-				TimeBonusText.pixelOffset=new UnityEngine.Vector2((Screen.width/1.8f),(Screen.height/4.4f));
+				TimeBonusText.pixelOffset=new Vector2((Screen.width/1.8f),(Screen.height/4.4f));
 				// The time bonus is $2 per elapsed second, so 1 min 30 s gives 90 s and $180. The
 				// same amount is added to the total below.
 				TimeBonusText.text = "$"+(2*(camfollow.displayMinutes*60+camfollow.displaySeconds));
 				
-				float distscore = carControlls.mee.LevelDistance*2.0f;
-				float overtakescore = carControlls.mee.CloseOverTakes*10.0f;
-				float timescore =  0.5f*((camfollow.displayMinutes)*60.0f+camfollow.displaySeconds);
 				
 				// Earnings are the time bonus plus the car's levelScore.
 				HighwayMenu.HighWayTotalCoins = HighwayMenu.HighWayTotalCoins +  (2*(camfollow.displayMinutes*60+camfollow.displaySeconds))+carControlls.mee.levelScore;

@@ -63,7 +63,7 @@ public class arjwayCheck : MonoBehaviour{
 			_transform.position = Vector3.MoveTowards(_transform.position,waypoints[targetwaypoint].position,Time.deltaTime*(speed));
 		}
 		if (targettolook) {
-			transform.LookAt(targettolook.gameObject.transform);
+			transform.LookAt(targettolook.transform);
 		}
 	}
 	

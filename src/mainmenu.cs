@@ -109,7 +109,7 @@ public class mainmenu : MonoBehaviour
 	{
 		mee = this;
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;	
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 		carControlls.TheifDied=false;
 		runnRotation=false;
 

@@ -80,7 +80,6 @@ namespace UnityEngine
         }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -102,7 +101,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Renderer renderer { get { return gameObject.renderer; } }
-        public GUITexture guiTexture { get { return gameObject.guiTexture; } }
     }
 
     public class Behaviour : Component
