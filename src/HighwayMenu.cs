@@ -48,8 +48,8 @@ public class HighwayMenu : MonoBehaviour
     private GUITexture freecoins_gui;
     private GUITexture buycoins_gui;
     public GameObject SecondCamera;
-    GameObject bb;
-    GameObject bb2;
+    GameObject outgoingCar;
+    GameObject incomingCar;
     public Transform dummypos1;
     public Transform dummypos2;
     public Transform dummypos3;
@@ -815,10 +815,10 @@ public class HighwayMenu : MonoBehaviour
                     iTween.FadeTo(nextarrow.gameObject, iTween.Hash("alpha", 1, "time", 0.1f, "delay", 0.2f));
                     pageIs = "ClickedNext";
                     runnRotation = true;
-                    bb = PoliceCars[PoliceCarNumber];
+                    outgoingCar = PoliceCars[PoliceCarNumber];
 
                     PoliceCars[PoliceCarNumber + 1].SetActive(true);
-                    bb2 = PoliceCars[PoliceCarNumber + 1];
+                    incomingCar = PoliceCars[PoliceCarNumber + 1];
                     PoliceCarNumber = PoliceCarNumber + 1;
 
                     StartCoroutine("removeclick");
@@ -851,10 +851,10 @@ public class HighwayMenu : MonoBehaviour
 
                     pageIs = "ClickedPrev";
                     runnRotation = true;
-                    bb = PoliceCars[PoliceCarNumber];
+                    outgoingCar = PoliceCars[PoliceCarNumber];
 
                     PoliceCars[PoliceCarNumber - 1].SetActive(true);
-                    bb2 = PoliceCars[PoliceCarNumber - 1];
+                    incomingCar = PoliceCars[PoliceCarNumber - 1];
                     PoliceCarNumber = PoliceCarNumber - 1;
 
                     StartCoroutine("removeclick");
@@ -884,8 +884,8 @@ public class HighwayMenu : MonoBehaviour
         }
         if (pageIs == "ClickedPrev")
         {
-            iTween.MoveTo(bb, iTween.Hash("x", dummypos2.transform.position.x, "y", dummypos2.transform.position.y, "z", dummypos2.transform.position.z, "time", 3));
-            iTween.MoveTo(bb2, iTween.Hash("x", dummypos3.transform.position.x, "y", dummypos3.transform.position.y, "z", dummypos3.transform.position.z, "time", 3));
+            iTween.MoveTo(outgoingCar, iTween.Hash("x", dummypos2.transform.position.x, "y", dummypos2.transform.position.y, "z", dummypos2.transform.position.z, "time", 3));
+            iTween.MoveTo(incomingCar, iTween.Hash("x", dummypos3.transform.position.x, "y", dummypos3.transform.position.y, "z", dummypos3.transform.position.z, "time", 3));
             if (PoliceCarNumber == 0)
             {
                 prevarrow.enabled = false;
@@ -898,8 +898,8 @@ public class HighwayMenu : MonoBehaviour
 
         if (pageIs == "ClickedNext")
         {
-            iTween.MoveTo(bb, iTween.Hash("x", dummypos1.transform.position.x, "y", dummypos1.transform.position.y, "z", dummypos1.transform.position.z, "time", 3));
-            iTween.MoveTo(bb2, iTween.Hash("x", dummypos3.transform.position.x, "y", dummypos3.transform.position.y, "z", dummypos3.transform.position.z, "time", 3));
+            iTween.MoveTo(outgoingCar, iTween.Hash("x", dummypos1.transform.position.x, "y", dummypos1.transform.position.y, "z", dummypos1.transform.position.z, "time", 3));
+            iTween.MoveTo(incomingCar, iTween.Hash("x", dummypos3.transform.position.x, "y", dummypos3.transform.position.y, "z", dummypos3.transform.position.z, "time", 3));
             if (PoliceCarNumber > 0)
             {
                 prevarrow.enabled = true;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PathChanger : MonoBehaviour
 {
 	GameObject curve0, curve1, curve2, p2;
-	int R;
+	int nextPath;
 	int RC;
 	static public GameObject newCurve;
 	static public GameObject mainRef_dallelix = null;
@@ -35,7 +35,7 @@ public class PathChanger : MonoBehaviour
 		
 		newCurve = GameObject.Find ("Turn0");
 		CurrentCurveTrigger = GameObject.Find ("PathTrigger0");
-		R = 0;
+		nextPath = 0;
 		RC = 0;
 		LastCurveNum = 0;
 		newCurveName = 0;
@@ -64,7 +64,7 @@ public class PathChanger : MonoBehaviour
 
 			AllPaths.mee.StartPathh.SetActive(false);
 			// The integer Random.Range excludes its maximum, so this picks 0 to 7 inclusive.
-			R = Random.Range (minPath,maxPath+1);//to select  a random path
+			nextPath = Random.Range (minPath,maxPath+1);//to select  a random path
 			print("actual path "+newCurve.name);
 			// The digits after the first four characters give the number, so "Turn5" gives 5. A
 			// non-numeric suffix throws.
@@ -79,14 +79,14 @@ public class PathChanger : MonoBehaviour
 			TracksCalledtimes ++;
 			// This avoids picking the current path again. For example, 3 becomes 4, and 7 becomes
 			// 8, which wraps back to 6.
-			if (R == newCurveName) {
-				R ++;
-				if (R >= maxPath +1){
-					R -= 2;
+			if (nextPath == newCurveName) {
+				nextPath ++;
+				if (nextPath >= maxPath +1){
+					nextPath -= 2;
 				}
 			}
-			print(" track count, coming path is "+R+" :: already exsiting "+newCurveName);
-			newCurve = AllPaths.mee.AllPaths_go[R];
+			print(" track count, coming path is "+nextPath+" :: already exsiting "+newCurveName);
+			newCurve = AllPaths.mee.AllPaths_go[nextPath];
 			
 			mainRef_dallelix.transform.parent = mainRef_dallelix.transform.parent.parent;
 			// The new curve takes its x from the reference object, and its y and z are fixed.
@@ -94,8 +94,8 @@ public class PathChanger : MonoBehaviour
 			
 			mainRef_dallelix.transform.parent = CurrentCurveTrigger.transform.parent;
 			// The arrays must hold entries for every index from 0 to 7.
-			CurrentCurveTrigger =AllPaths.mee.PathTriggers_go[R];
-			mainRef_dallelix =AllPaths.mee.P_go[R];
+			CurrentCurveTrigger =AllPaths.mee.PathTriggers_go[nextPath];
+			mainRef_dallelix =AllPaths.mee.P_go[nextPath];
 		}
 	}
 }

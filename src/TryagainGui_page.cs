@@ -148,9 +148,9 @@ public class TryagainGui_page : MonoBehaviour
 	/// <summary>
 	/// Receives the current value of the ValueTo count-up.
 	/// </summary>
-	void tweenOnUpdateCallBack(float aa)
+	void tweenOnUpdateCallBack(float money)
 	{
-		LevelScore.text = "TOTAL MONEY $"+(int)aa;
+		LevelScore.text = "TOTAL MONEY $"+(int)money;
 	}
 	bool runonce =true;
 }

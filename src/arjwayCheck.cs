@@ -84,11 +84,11 @@ public class arjwayCheck : MonoBehaviour{
 			Gizmos.DrawSphere(waypoints[i].position,waypointRadius);
 			
 			Gizmos.color = Color.red;
-			Vector3 cor = waypoints[i].position;
+			Vector3 current = waypoints[i].position;
 			if(i>0)
 			{	
 				Vector3 prev = waypoints[i-1].position;
-				Gizmos.DrawLine(prev,cor);
+				Gizmos.DrawLine(prev,current);
 			}
 		}
 	}

@@ -42,8 +42,8 @@ public class mainmenu : MonoBehaviour
 	GUITexture freecoins_gui;
 	GUITexture buycoins_gui;
 	public string pageIs="UpgradePage";
-	GameObject bb;
-	GameObject bb2;
+	GameObject outgoingCar;
+	GameObject incomingCar;
 	public Transform dummypos1;
 	public Transform dummypos2;
 	public Transform dummypos3;
@@ -157,9 +157,9 @@ public class mainmenu : MonoBehaviour
 		
 		// All cars are hidden first, so only the selected one is visible at the middle point
 		// dummypos3.
-		foreach(GameObject gg in PoliceCars)
+		foreach(GameObject car in PoliceCars)
 		{
-			gg.SetActive(false);
+			car.SetActive(false);
 		}
 		
 		// PoliceCarNumber is static, so the last car viewed stays selected when the menu scene is
@@ -311,7 +311,7 @@ public class mainmenu : MonoBehaviour
 
 	
 	
-	void purchaseFailedEvent (string error, int aa=1)
+	void purchaseFailedEvent (string error, int response=1)
 	{
 		onTimeclick = false;
 		string[] listofsku={"com.timuzsolutions.highway3d.noads",
@@ -641,7 +641,7 @@ public class mainmenu : MonoBehaviour
 			}
 			
 			// The arrows are read only on "UpgradePage". Taps during a 2.5 s slide are ignored, so
-			// bb and bb2 cannot be replaced mid-move.
+			// outgoingCar and incomingCar cannot be replaced mid-move.
 			if(pageIs=="UpgradePage")
 			{
 				
@@ -652,9 +652,9 @@ public class mainmenu : MonoBehaviour
 					pageIs="ClickedNext";
 					runnRotation=true;
 
-					bb=PoliceCars[PoliceCarNumber];
+					outgoingCar=PoliceCars[PoliceCarNumber];
 					PoliceCars[PoliceCarNumber+1].SetActive(true);
-					bb2=PoliceCars[PoliceCarNumber+1];
+					incomingCar=PoliceCars[PoliceCarNumber+1];
 					
 					PoliceCarNumber+=1;
 					StartCoroutine("removeclick");
@@ -690,9 +690,9 @@ public class mainmenu : MonoBehaviour
 					
 					pageIs="ClickedPrev";
 					runnRotation=true;
-					bb=PoliceCars[PoliceCarNumber];
+					outgoingCar=PoliceCars[PoliceCarNumber];
 					PoliceCars[PoliceCarNumber-1].SetActive(true);
-					bb2=PoliceCars[PoliceCarNumber-1];
+					incomingCar=PoliceCars[PoliceCarNumber-1];
 					
 					PoliceCarNumber-=1;
 					StartCoroutine("removeclick");
@@ -726,8 +726,8 @@ public class mainmenu : MonoBehaviour
 		{
 			// Each frame moves Time.deltaTime*2 of the remaining distance. At 60 fps that is about
 			// 3.3% per frame, so the car eases in without ever landing exactly on the target.
-			bb.transform.position=Vector3.Lerp(bb.transform.position,dummypos2.transform.position,Time.deltaTime*2);
-			bb2.transform.position=Vector3.Lerp(bb2.transform.position,dummypos3.transform.position,Time.deltaTime*2);
+			outgoingCar.transform.position=Vector3.Lerp(outgoingCar.transform.position,dummypos2.transform.position,Time.deltaTime*2);
+			incomingCar.transform.position=Vector3.Lerp(incomingCar.transform.position,dummypos3.transform.position,Time.deltaTime*2);
 			
 			if(PoliceCarNumber==0)
 			{
@@ -743,8 +743,8 @@ public class mainmenu : MonoBehaviour
 		
 		if(pageIs=="ClickedNext")
 		{
-			bb.transform.position=Vector3.Lerp(bb.transform.position,dummypos1.transform.position,Time.deltaTime*2);
-			bb2.transform.position=Vector3.Lerp(bb2.transform.position,dummypos3.transform.position,Time.deltaTime*2);
+			outgoingCar.transform.position=Vector3.Lerp(outgoingCar.transform.position,dummypos1.transform.position,Time.deltaTime*2);
+			incomingCar.transform.position=Vector3.Lerp(incomingCar.transform.position,dummypos3.transform.position,Time.deltaTime*2);
 			if(PoliceCarNumber>0)
 			{
 				prevarrow.enabled=true;

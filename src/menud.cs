@@ -100,9 +100,9 @@ public class menud : MonoBehaviour {
 	
 	private GUITexture check_ok_p5;
 	
-	GameObject bb;
+	GameObject outgoingCar;
 	
-	GameObject bb2;
+	GameObject incomingCar;
 	
 	private string gameID="com.calvivia.highway3d";
 	
@@ -184,13 +184,13 @@ public class menud : MonoBehaviour {
 					
 					runnRotation=true;
 					
-					bb=PoliceCars[PoliceCarNumber];
+					outgoingCar=PoliceCars[PoliceCarNumber];
 					
 					PoliceCars[PoliceCarNumber+1].SetActive(true);
 					
-					bb2=PoliceCars[PoliceCarNumber+1];
+					incomingCar=PoliceCars[PoliceCarNumber+1];
 					
-					print(bb +"  numvehicle");
+					print(outgoingCar +"  numvehicle");
 					PoliceCarNumber++;
 					StartCoroutine("clickremove");
 					singleShotSound.GetComponent<AudioSource>().clip=CarSwap;
