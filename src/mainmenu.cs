@@ -13,8 +13,8 @@ public class mainmenu : MonoBehaviour
 	/// </summary>
 	public static int[] CarPrices = {0,50000,100000,150000,205000,250000,350000};
 	/// <summary>
-	/// This has more slots than CarPrices. Indices 7 to 9 can be filled from PlayerPrefs but cannot
-	/// be reached by the arrows.
+	/// This has more slots than CarPrices. Indices 7 and 8 can be filled from PlayerPrefs, but 7 to 9
+	/// cannot be reached by the arrows.
 	/// </summary>
 	public static int[] CarsBuyed = {1,0,0,0,0,0,0,0,0,0};
 	public static int[] RewardsToEarn = {5000,10000,5000,15000,5000};
@@ -940,7 +940,7 @@ public class mainmenu : MonoBehaviour
 		iTween.MoveTo(moregamesgui.gameObject,iTween.Hash("y",-0.87f,"time",3f,"delay",0.8f));
 	}
 	/// <summary>
-	/// This waits 12 s in total before setting SpeedPos to 1.
+	/// This waits 11 s before setting SpeedPos to 1, then 1 s more.
 	/// </summary>
 	IEnumerator Showtitle(){
 		yield return new WaitForSeconds(6f);
