@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -136,10 +137,16 @@ public class AdTests : GameTest
 		Assert.DoesNotContain("OpenURL", TakeOutput());
 	}
 
-	static IntegerMoreGames LoadMenu()
+	// The menu's more-games request answers whenever the network does; its line is waited for so that it lands before the output a test checks.
+	IntegerMoreGames LoadMenu()
 	{
 		Host.Load("Menu");
 		Host.Frame();
+		while (!output.ToString().Contains("devlog Data free cash") && !output.ToString().Contains("devlog error getting dggame data"))
+		{
+			Thread.Sleep(1);
+			Host.Frame();
+		}
 		return Find<IntegerMoreGames>("IntegerMoreGames");
 	}
 
